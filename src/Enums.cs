@@ -31,7 +31,8 @@ public enum GameState
     BlockedGame,
     Tutorial,
     PreTutorial,
-    WaitForChicken
+    WaitForChicken,
+    Ready
 }
 
 public enum LIMIT

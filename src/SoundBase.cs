@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class SoundBase : MonoBehaviour {
+	public static SoundBase Instance;
+	public AudioClip[] swish;
+	public AudioClip hit;
+
+	void Awake () {
+		Instance = this;
+	}
+}
