@@ -102,7 +102,7 @@ namespace UnityEngine
 			public MonoBehaviour owner;
 			public IEnumerator body;
 			public float resumeAt;
-			public bool endOfFrame;
+			public bool endOfFrame => body.Current is WaitForEndOfFrame;
 		}
 
 		// Empties the world for a new scene.
@@ -188,7 +188,6 @@ namespace UnityEngine
 				Console.Error.WriteLine(e);
 				return;
 			}
-			routine.endOfFrame = routine.body.Current is WaitForEndOfFrame;
 			routine.resumeAt = Time.time + (routine.body.Current is WaitForSeconds wait ? wait.seconds : 0);
 			waiting.Add(routine);
 		}
