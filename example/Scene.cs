@@ -89,8 +89,9 @@ public class Scene
 		main.boxCatapult.GetComponent<Grid>().Busy = ballObject;
 	}
 
-	// A chicken trapped in its cell among six balls; the next frame brings the seven contacts.
-	public FreeChicken2 Chicken()
+	// A chicken trapped in its cell among six balls, or fewer at the edge; the next frame brings
+	// the contacts with its cell and theirs.
+	public FreeChicken2 Chicken(int cellCount = 7)
 	{
 		var chickenObject = new GameObject("chicken");
 		chickenObject.transform.position = new Vector3(chickens.Count - 1.5f, 2, 0);
@@ -98,9 +99,9 @@ public class Scene
 		chickenObject.AddComponent<SpriteRenderer>();
 		var chicken = chickenObject.AddComponent<FreeChicken2>();
 		chickens.Add(chicken);
-		neighbours = new GameObject[6];
-		var cells = new Collider2D[7];
-		for (int i = 0; i < 7; i++)
+		neighbours = new GameObject[cellCount - 1];
+		var cells = new Collider2D[cellCount];
+		for (int i = 0; i < cellCount; i++)
 		{
 			var cell = new GameObject("cell") { tag = "Mesh" };
 			cell.AddComponent<Grid>().Busy = i == 0 ? chickenObject : neighbours[i - 1] = new GameObject("red");

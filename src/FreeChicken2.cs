@@ -5,7 +5,8 @@ using System.Collections.Generic;
 public class FreeChicken2 : MonoBehaviour {
 
 	/// <summary>
-	/// Seven slots each; touchedSet.CopyTo throws once more than seven distinct meshes are stored.
+	/// Seven slots each; touchedSet.CopyTo fills them with the first seven meshes stored, and a slot
+	/// left empty stays null.
 	/// </summary>
 	public GameObject[] busyObjects = new GameObject[7];
 	public GameObject[] collidedObjects = new GameObject[7];
@@ -31,7 +32,7 @@ public class FreeChicken2 : MonoBehaviour {
 		// Snapshot each touched mesh's Busy object on the frame after a contact.
 		if(triggered == true){
 			for(m = 0; m < collidedObjects.Length; m++){
-				busyObjects[m] = collidedObjects [m].GetComponent<Grid> ().Busy;
+				busyObjects[m] = collidedObjects [m] == null ? null : collidedObjects [m].GetComponent<Grid> ().Busy;
 				triggered = false;
 			}
 		}
@@ -41,7 +42,7 @@ public class FreeChicken2 : MonoBehaviour {
 		if (c.gameObject.tag == "Mesh") {
 			touchedSet.Add (c.gameObject);
 			// HashSet order is unspecified, so slot indices don't follow neighbour layout.
-			touchedSet.CopyTo(collidedObjects);
+			touchedSet.CopyTo(collidedObjects, 0, collidedObjects.Length);
 			a++;
 			triggered = true;
 			trig = true;
@@ -56,12 +57,12 @@ public class FreeChicken2 : MonoBehaviour {
 		for(b = 0; b < 1; b++){
 			// Index 0 is skipped; slots 1–6 must each be empty or hold an object named like this
 			// chicken.
-			if(busyObjects[1].gameObject == null || busyObjects[1].gameObject.name == this.gameObject.name){
-				if(busyObjects[2].gameObject == null || busyObjects[2].gameObject.name == this.gameObject.name){
-					if(busyObjects[3].gameObject == null || busyObjects[3].gameObject.name == this.gameObject.name){
-						if(busyObjects[4].gameObject == null || busyObjects[4].gameObject.name == this.gameObject.name){
-							if(busyObjects[5].gameObject == null || busyObjects[5].gameObject.name == this.gameObject.name){
-								if(busyObjects[6].gameObject == null || busyObjects[6].gameObject.name == this.gameObject.name){
+			if(busyObjects[1] == null || busyObjects[1].gameObject.name == this.gameObject.name){
+				if(busyObjects[2] == null || busyObjects[2].gameObject.name == this.gameObject.name){
+					if(busyObjects[3] == null || busyObjects[3].gameObject.name == this.gameObject.name){
+						if(busyObjects[4] == null || busyObjects[4].gameObject.name == this.gameObject.name){
+							if(busyObjects[5] == null || busyObjects[5].gameObject.name == this.gameObject.name){
+								if(busyObjects[6] == null || busyObjects[6].gameObject.name == this.gameObject.name){
 									touchedSet.Remove(this.gameObject);
 									touchedSet.Clear ();
 									GamePlay.Instance.GameStatus = GameState.WaitForChicken;

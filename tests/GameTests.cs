@@ -22,9 +22,11 @@ public class GameTests
 	{
 		var output = new StringWriter();
 		var console = Console.Out;
+		var error = Console.Error;
 		Console.SetOut(output);
+		Console.SetError(output);
 		try { action(); }
-		finally { Console.SetOut(console); }
+		finally { Console.SetOut(console); Console.SetError(error); }
 		return output.ToString();
 	}
 
@@ -98,6 +100,11 @@ public class GameTests
 		Engine.Run(4);
 		Assert.True(stuck != null);
 		Assert.Equal(1, scene.main.TargetCounter);
+
+		// At the edge a chicken touches fewer cells: the empty slots hold no ball.
+		FreeChicken2 edge = null;
+		Assert.DoesNotContain("Exception", Output(() => { edge = scene.Chicken(4); scene.Pop(); Engine.Run(3.5f); }));
+		Assert.True(edge == null);
 	}
 
 	[Theory]
