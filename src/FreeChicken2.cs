@@ -38,12 +38,10 @@ public class FreeChicken2 : MonoBehaviour {
 		}
 	}
 	public void OnTriggerEnter2D(Collider2D c){
-		int a = 0;
 		if (c.gameObject.tag == "Mesh") {
 			touchedSet.Add (c.gameObject);
 			// HashSet order is unspecified, so slot indices don't follow neighbour layout.
 			touchedSet.CopyTo(collidedObjects, 0, collidedObjects.Length);
-			a++;
 			triggered = true;
 			trig = true;
 			if (c.isTrigger == true) {
@@ -78,8 +76,6 @@ public class FreeChicken2 : MonoBehaviour {
 									AnimationCurve curveY = new AnimationCurve(new Keyframe(0, chick1.transform.position.y),
 									                                           new Keyframe(1, targetPos.y));
 									curveY.AddKey(0.2f,chick1.transform.position.y-1f);
-									Vector3 startPos = chick1.transform.position;
-									float speed = 0.2f;
 									float distCovered = 0;
 									// Lerp to the target position
 									while(distCovered<0.9f)
