@@ -51,11 +51,10 @@ class Program
 
 	static string Status(Scene scene)
 	{
-		var lamps = Enumerable.Range(0, 7).Where(i => scene.myBall.my[i].activeSelf);
 		var trapped = scene.chickens.Select(c => c == null ? "freed" : (c.anim1.state ?? "-") + " " + c.transform.position);
 		return $"t={Time.time:F2} {scene.gamePlay.GameStatus} target={scene.main.TargetCounter}" +
 			$" launcher={scene.launcher.transform.localEulerAngles.z:F0} chicken={scene.player.state}" +
-			$" trapped=[{string.Join("; ", trapped)}] lamps=[{string.Join(",", lamps)}]" +
+			$" trapped=[{string.Join("; ", trapped)}] lamps=[{string.Join(",", scene.Lamps())}]" +
 			$" panel={(scene.pause.g.activeSelf ? "on" : "off")} tutorial={(scene.tutorial.gameObject.activeSelf ? scene.tutorial.label.text : "off")}";
 	}
 }

@@ -2,6 +2,7 @@
 // with blank placeholders for the art and audio.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -113,6 +114,9 @@ public class Scene
 		Engine.Step();
 		return chicken;
 	}
+
+	// The next-ball indicator's lamps that are lit.
+	public int[] Lamps() => Enumerable.Range(0, 7).Where(i => myBall.my[i].activeSelf).ToArray();
 
 	// The balls around the last chicken go, as a match takes them.
 	public void Pop()

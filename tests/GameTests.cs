@@ -30,8 +30,6 @@ public class GameTests
 		return output.ToString();
 	}
 
-	static int[] Lamps(Scene scene) => Enumerable.Range(0, 7).Where(i => scene.myBall.my[i].activeSelf).ToArray();
-
 	[Fact]
 	public void AimingTurnsTheLauncherAboveThePivotAndReleaseSnapsItBack()
 	{
@@ -70,15 +68,15 @@ public class GameTests
 		var scene = Start();
 		scene.Ball("red");
 		Engine.Run(0.2f);
-		Assert.Empty(Lamps(scene));
+		Assert.Empty(scene.Lamps());
 		Engine.Run(0.25f);
-		Assert.Equal(new[] { 0 }, Lamps(scene));
+		Assert.Equal(new[] { 0 }, scene.Lamps());
 		scene.main.boxCatapult.GetComponent<Grid>().Busy = null;
 		Engine.Run(0.5f);
-		Assert.Equal(new[] { 0 }, Lamps(scene));
+		Assert.Equal(new[] { 0 }, scene.Lamps());
 		scene.Ball("fire_ball");
 		Engine.Run(0.5f);
-		Assert.Equal(new[] { 6 }, Lamps(scene));
+		Assert.Equal(new[] { 6 }, scene.Lamps());
 	}
 
 	[Fact]
